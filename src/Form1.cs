@@ -190,7 +190,7 @@ namespace _135646
                 // third argument groups by the column.
                 if (band.Index > 1 && band.Index < 6)
                     band.SortedColumns.Add("Row Type", false, true);
-                if (band.Index > 7)
+                if (band.Index > 6)
                     band.SortedColumns.Add("Type", false, true);
             }
         }

@@ -37,6 +37,8 @@ namespace _135646.Tests
                 episodeNode.Expand();
                 TreeNode table2Node = episodeNode.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(Summary(table2Row), table2Node.Text);
+                table2Node.Expand();
+                AssertGroupRows(table2Node, table2Row, "Type");
             }
         }
 
