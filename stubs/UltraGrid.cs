@@ -65,13 +65,6 @@ namespace Infragistics.Win.UltraWinGrid
             set { dataSource = value; Bind(); }
         }
 
-        /// <summary>
-        /// The sorted rows of each child band, filed under their parent rows: the rows of the child
-        /// views that DataRowView.CreateChildView would give, found without a view a parent row,
-        /// since each such view reads its whole table.
-        /// </summary>
-        private Dictionary<UltraGridBand, ILookup<DataRow, DataRowView>> rowsByParent;
-
         public event InitializeLayoutEventHandler InitializeLayout;
 
         public event InitializeRowEventHandler InitializeRow;
@@ -102,9 +95,12 @@ namespace Infragistics.Win.UltraWinGrid
             if (InitializeLayout != null)
                 InitializeLayout(this, new InitializeLayoutEventArgs(displayLayout));
 
-            rowsByParent = displayLayout.Bands.Skip(1).ToDictionary(childBand => childBand,
+            // The sorted rows of each child band, filed under their parent rows: the rows of the
+            // child views that DataRowView.CreateChildView would give, found without a view a
+            // parent row, since each such view reads its whole table.
+            Dictionary<UltraGridBand, ILookup<DataRow, DataRowView>> rowsByParent = displayLayout.Bands.Skip(1).ToDictionary(childBand => childBand,
                 childBand => childBand.CreateView().Cast<DataRowView>().ToLookup(rowView => rowView.Row.GetParentRow(childBand.Relation)));
-            List<UltraGridRow> rows = CreateRows(band, band.CreateView().Cast<DataRowView>());
+            List<UltraGridRow> rows = CreateRows(band, band.CreateView().Cast<DataRowView>(), rowsByParent);
             BeginUpdate();
             AddNodes(Nodes, rows, 0);
             EndUpdate();
@@ -123,7 +119,8 @@ namespace Infragistics.Win.UltraWinGrid
         /// Raises InitializeRow for each row before its children, one child band after another, are
         /// created.
         /// </summary>
-        private List<UltraGridRow> CreateRows(UltraGridBand band, IEnumerable<DataRowView> rowViews)
+        private List<UltraGridRow> CreateRows(UltraGridBand band, IEnumerable<DataRowView> rowViews,
+            Dictionary<UltraGridBand, ILookup<DataRow, DataRowView>> rowsByParent)
         {
             List<UltraGridRow> rows = new List<UltraGridRow>();
             foreach (DataRowView rowView in rowViews)
@@ -132,7 +129,7 @@ namespace Infragistics.Win.UltraWinGrid
                 if (InitializeRow != null)
                     InitializeRow(this, new InitializeRowEventArgs(row));
                 foreach (UltraGridBand childBand in band.ChildBands)
-                    row.ChildRows.Add(CreateRows(childBand, rowsByParent[childBand][rowView.Row]));
+                    row.ChildRows.Add(CreateRows(childBand, rowsByParent[childBand][rowView.Row], rowsByParent));
                 rows.Add(row);
             }
             return rows;
