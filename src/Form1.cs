@@ -78,7 +78,7 @@ namespace _135646
             }
 
 
-            for (int i = 0; i < ds.Tables["Episode"].Rows.Count - 1; i++)
+            for (int i = 0; i < ds.Tables["Episode"].Rows.Count; i++)
             {
                 DataRow erow = ds.Tables["Episode"].Rows[i];
                 Table2.Rows.Add(erow[0], erow[1]);
@@ -87,7 +87,7 @@ namespace _135646
             // Checks are deferred while the episode-level rows are added.
             ds.EnforceConstraints = false;
 
-            for (int i = 0; i < Table2.Rows.Count - 1; i++)
+            for (int i = 0; i < Table2.Rows.Count; i++)
             {
                 DataRow row = Table2.Rows[i];
                 foreach (DataRelation relation in Table2.ChildRelations)
