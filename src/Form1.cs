@@ -33,10 +33,10 @@ namespace _135646
 
             // These relations make Table1.series_cde a unique key, so Table1 may hold only one row
             // per series.
-            geneareTable("License", ds.Tables["Table1"], "series_cde");
-            geneareTable("Summary", ds.Tables["Table1"], "series_cde");
-            geneareTable("Version", ds.Tables["Table1"], "series_cde");
-            geneareTable("Episode", ds.Tables["Table1"], "series_cde");
+            generateTable("License", ds.Tables["Table1"], "series_cde");
+            generateTable("Summary", ds.Tables["Table1"], "series_cde");
+            generateTable("Version", ds.Tables["Table1"], "series_cde");
+            generateTable("Episode", ds.Tables["Table1"], "series_cde");
 
 
             DataTable Table2 = ds.Tables.Add("Table2");
@@ -52,9 +52,9 @@ namespace _135646
             // autoincrements within Episode.
             ds.Relations.Add("Table2", parentColumns, childColumns);
 
-            geneareEpsTable("EpsLicense", ds.Tables["Table2"], "episode_Cde");
-            geneareEpsTable("EpsSummary", ds.Tables["Table2"], "episode_Cde");
-            geneareEpsTable("EpsVersion", ds.Tables["Table2"], "episode_Cde");
+            generateEpsTable("EpsLicense", ds.Tables["Table2"], "episode_Cde");
+            generateEpsTable("EpsSummary", ds.Tables["Table2"], "episode_Cde");
+            generateEpsTable("EpsVersion", ds.Tables["Table2"], "episode_Cde");
 
             Random rnd = new Random();
             for (int i = 0; i < 10; i++)
@@ -114,37 +114,37 @@ namespace _135646
         /// the quoted name, e.g. 'License', so the expression reads as a string literal and not a
         /// column. Tables.Add throws if the name is already used.
         /// </summary>
-        DataTable geneareTable(string tabelName, DataTable parentTable, string parentColumnId)
+        DataTable generateTable(string tableName, DataTable parentTable, string parentColumnId)
         {
-            DataTable table = parentTable.DataSet.Tables.Add(tabelName);
+            DataTable table = parentTable.DataSet.Tables.Add(tableName);
             // Define Data Columns
             table.Columns.Add("series_cde", typeof(int));
             // series_cde must stay the first column, because Form1_Load fills new rows by position
             // with only that value.
             table.Columns.Add("episode_Cde", typeof(int)).AutoIncrement = true;
             //describe Table Type
-            table.Columns.Add("Row Type", typeof(string)).Expression = string.Format("'{0}'", tabelName);
-            table.Columns.Add("Some Text", typeof(string)).DefaultValue = string.Format("Some test string for {0}", tabelName);
+            table.Columns.Add("Row Type", typeof(string)).Expression = string.Format("'{0}'", tableName);
+            table.Columns.Add("Some Text", typeof(string)).DefaultValue = string.Format("Some test string for {0}", tableName);
             //Create relation to parent
             parentTable.DataSet.Relations.Add(parentTable.Columns[parentColumnId], table.Columns["series_cde"]);
             return table;
         }
 
         /// <summary>
-        /// Like geneareTable, but the link is on the (series_cde, episode_Cde) pair, which becomes
+        /// Like generateTable, but the link is on the (series_cde, episode_Cde) pair, which becomes
         /// a unique key in parentTable.
         /// </summary>
-        DataTable geneareEpsTable(string tabelName, DataTable parentTable, string parentColumnId)
+        DataTable generateEpsTable(string tableName, DataTable parentTable, string parentColumnId)
         {
-            DataTable table = parentTable.DataSet.Tables.Add(tabelName);
+            DataTable table = parentTable.DataSet.Tables.Add(tableName);
             // Define Data Columns
             table.Columns.Add("series_cde", typeof(int));
             table.Columns.Add("episode_Cde", typeof(int));
             // eid numbers each row, since the key pair repeats for every row of one episode.
             table.Columns.Add("eid", typeof(int)).AutoIncrement = true;
             //describe Table Type
-            table.Columns.Add("Type", typeof(string)).Expression = string.Format("'{0}'", tabelName);
-            table.Columns.Add("Some Text", typeof(string)).DefaultValue = string.Format("Some test string for {0}", tabelName);
+            table.Columns.Add("Type", typeof(string)).Expression = string.Format("'{0}'", tableName);
+            table.Columns.Add("Some Text", typeof(string)).DefaultValue = string.Format("Some test string for {0}", tableName);
 
             //Create relation to parent
             DataColumn[] parentColumns = new DataColumn[2] { parentTable.Columns["series_cde"], parentTable.Columns["episode_Cde"] };
@@ -185,7 +185,7 @@ namespace _135646
 
             foreach (UltraGridBand band in e.Layout.Bands)
             {
-                // Row Type exists only in geneareTable tables and Type only in geneareEpsTable
+                // Row Type exists only in generateTable tables and Type only in generateEpsTable
                 // tables, so these index ranges depend on the order the tables were added. The
                 // third argument groups by the column.
                 if (band.Index > 1 && band.Index < 6)
