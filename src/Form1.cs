@@ -209,9 +209,9 @@ namespace _135646
                 DataRow dataRow = ((DataRowView)e.Row.ListObject).Row;
                 foreach (DataRelation relation in dataRow.Table.ChildRelations)
                 {
-                    int i = dataRow.GetChildRows(relation).Count();
+                    int childCount = dataRow.GetChildRows(relation).Count();
                     string tableName = relation.ChildTable.TableName;
-                    stringBuilder.AppendFormat("{0} ({1} items), ", tableName, i);
+                    stringBuilder.AppendFormat("{0} ({1} items), ", tableName, childCount);
                 }
                 // Cells[1] is Summary Value, matching the column widened in InitializeLayout.
                 e.Row.Cells[1].Value = stringBuilder.ToString();
@@ -227,9 +227,9 @@ namespace _135646
 
                 foreach (DataRelation relation in dataRow.Table.ChildRelations)
                 {
-                    int i = dataRow.GetChildRows(relation).Count();
+                    int childCount = dataRow.GetChildRows(relation).Count();
                     string tableName = relation.ChildTable.TableName;
-                    stringBuilder.AppendFormat("{0} ({1} items), ", tableName, i);
+                    stringBuilder.AppendFormat("{0} ({1} items), ", tableName, childCount);
                 }
                 // Index 2 skips the two hidden key columns.
                 e.Row.Cells[2].Value = stringBuilder.ToString();
